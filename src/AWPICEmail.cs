@@ -73,8 +73,8 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmailInterface
                     // and no recipient sees the other addresses.
                     MailMessage mailMessage = new MailMessage();
 
-                    mailMessage.Subject = String.Format(String.Format(ResourcesAWPICEmailInterface.ActiveAlertEmailSubjectLineMessageFormat,
-                        activeAlert.Object1Type, activeAlert, activeAlert.CameraName));
+                    mailMessage.Subject = String.Format(ResourcesAWPICEmailInterface.ActiveAlertEmailSubjectLineMessageFormat,
+                        activeAlert.Object1Type, activeAlert, activeAlert.CameraName);
 
                     // The event time is converted to local time and formatted with the current
                     // culture, so the body text depends on the sending machine's settings.
