@@ -13,8 +13,8 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmailInterface.T
 {
     public class AWPICEmailTests
     {
-        [Fact]
-        public void SendMailsEachRecipient()
+        [Fact(Timeout = 9000)]
+        public async Task SendMailsEachRecipient()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -25,8 +25,7 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmailInterface.T
             Event alert = new Event { Name = "Loitering", CameraName = "Dock {2}", Object1Type = "Person", Image = new Bitmap(64, 48), Object1 = new EventObject { BoundingBox = new BoundingBox { Width = 9, Height = 9 } } };
 
             AWPICEmail.Send(configuration, alert);
-            Assert.True(received.Wait(9000));
-            String[] messages = received.Result;
+            String[] messages = await received;
 
             Assert.Contains("To: guard@example.test", messages[0]);
             Assert.Contains("Subject: Alert: Person Loitering at Dock {2}", messages[0]);
