@@ -39,7 +39,10 @@ namespace SelvoVan.Interfaces.AlarmWatchPlugIns.AWPICEmail.AWPICEmailInterface
                 foreach (MailMessage mailMessage in mailMessages)
                 {
                     smtpClient.Send(mailMessage);
+                    mailMessage.Dispose();
                 }
+
+                smtpClient.Dispose();
             }
             catch (Exception exception)
             {
